@@ -16,7 +16,7 @@ namespace CommService
 
                 if (strFileFullPath == "")
                 {
-                    strFileFullPath = Application.StartupPath + "\\Data\\" + strFileNameBefore + "_WillReplaceFileName_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt";
+                    strFileFullPath = Path.Combine(Application.StartupPath, "Data", strFileNameBefore + "_WillReplaceFileName_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt");
                 }
 
                 if (!File.Exists(strFileFullPath))

@@ -84,7 +84,10 @@ namespace CommService
         private void ClearForm()
         {
             txtNo.Text = "";
+            //绑定数据源的下拉框第一次设为 -1 会跳回第一项，需再设一次
             cboProductName.SelectedIndex = -1;
+            cboProductName.SelectedIndex = -1;
+            cboDealerName.SelectedIndex = -1;
             cboDealerName.SelectedIndex = -1;
             txtDetail.Text = "";
             iCurrectIndex = 0;
@@ -508,7 +511,7 @@ namespace CommService
             List<string> objListScanInfo = new List<string>();
             if (!string.IsNullOrEmpty(strDeatil))
             {
-                string[] strContext = strDeatil.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                string[] strContext = strDeatil.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 if (strContext.Length > 0)
                 {
                     for (int i = 0; i < strContext.Length; i++)
@@ -553,14 +556,17 @@ namespace CommService
             iCurrectIndex = e.RowIndex;
             if (dvo.Columns[e.ColumnIndex].DataPropertyName == "Delete")
             {
-                //删除
-                if (MessageBox.Show("确定要删除发货单号为：[" + dgResult.Rows[iCurrectIndex].Cells[0].Value.ToString() + "]的数据吗？", "删除信息", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                //删除：待表格自身的点击处理结束后再执行，否则表格会读取已删除的行
+                BeginInvoke(new MethodInvoker(delegate
                 {
-                    objListFormSend.RemoveAt(selectRow);
-                    ListToDataGrid();
-                    MessageBox.Show("删除成功！");
-                    ClearForm();
-                }
+                    if (MessageBox.Show("确定要删除发货单号为：[" + dgResult.Rows[iCurrectIndex].Cells[0].Value.ToString() + "]的数据吗？", "删除信息", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    {
+                        objListFormSend.RemoveAt(selectRow);
+                        ListToDataGrid();
+                        MessageBox.Show("删除成功！");
+                        ClearForm();
+                    }
+                }));
             }
             else
             {
