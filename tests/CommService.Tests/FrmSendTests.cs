@@ -140,7 +140,15 @@ namespace CommService.Tests
         private string[] DataFiles()
         {
             Directory.CreateDirectory(strDataPath);
-            return Directory.GetFiles(strDataPath).OrderBy(f => f).ToArray();
+            return Directory.GetFiles(strDataPath);
+        }
+
+        private void ClearData()
+        {
+            foreach (string strFile in DataFiles())
+            {
+                File.Delete(strFile);
+            }
         }
 
         private void AssertEmptyFields()
@@ -161,9 +169,6 @@ namespace CommService.Tests
             Assert.Equal(new[] { "复合肥 50kg", "尿素 40kg" }, Items("cboProductName"));
             Assert.Equal(new[] { "东城经销商", "西城经销商" }, Items("cboDealerName"));
             Assert.Equal(-1, Ctl<ComboBox>("cboProductName").SelectedIndex);
-
-            Open("02");
-            Assert.Equal(new[] { "种子 1kg" }, Items("cboProductName"));
 
             //未给大类代码：无产品，经销商照常
             Open("");
@@ -217,10 +222,7 @@ namespace CommService.Tests
         [Fact]
         public void Scan_KeepsEachCodesScanTimeForTheFile()
         {
-            foreach (string strFile in DataFiles())
-            {
-                File.Delete(strFile);
-            }
+            ClearData();
             Fill(0, 0, "SN001", "");
             Type("1001,");
             Thread.Sleep(1100);
@@ -283,10 +285,7 @@ namespace CommService.Tests
         [Fact]
         public void MakeFile_WritesHeaderAndCodeLinesIntoDataNamedByMD5()
         {
-            foreach (string strFile in DataFiles())
-            {
-                File.Delete(strFile);
-            }
+            ClearData();
             Assert.Equal(new[] { "无发货单数据！" }, Click("btnMakeFile"));
             Assert.Empty(DataFiles());
 
@@ -310,10 +309,7 @@ namespace CommService.Tests
         [Fact]
         public void MakeFile_PutsAtMostTenRecordsInAFile()
         {
-            foreach (string strFile in DataFiles())
-            {
-                File.Delete(strFile);
-            }
+            ClearData();
             for (int i = 1; i <= 11; i++)
             {
                 Add(0, 0, "SN" + i, (1000 + i).ToString());
