@@ -160,6 +160,7 @@ namespace CommService.Tests
                 Assert.Equal(-1, Ctl<ComboBox>(strName).SelectedIndex);
                 Assert.Equal("", Ctl<ComboBox>(strName).Text);
             }
+            Assert.False(Ctl<Button>("btnUpdate").Enabled);
         }
 
         [Fact]
@@ -179,8 +180,8 @@ namespace CommService.Tests
         [Fact]
         public void Add_MakesAGridRowCountingTheCodesAndClearsTheFields()
         {
-            Add(1, 1, "SN001", "1001,1002\n1003");
-            Assert.Equal(new[] { "SN001", "尿素 40kg", "西城经销商", "3" }, Row(0));
+            Add(1, 1, "SN001", "1001,1002\n1003，1004");
+            Assert.Equal(new[] { "SN001", "尿素 40kg", "西城经销商", "4" }, Row(0));
             AssertEmptyFields();
         }
 
@@ -202,6 +203,7 @@ namespace CommService.Tests
                 { "SN002", " ", "数码信息不能为空" },
                 { "SN001", "2001", "发货单号不能重复" },
                 { "SN002", "2001,1001", "详细信息中有重复数据，请检查：[1001]" },
+                { "SN002", "2001,2001", "详细信息中有重复数据，请检查：[2001]" },
             };
             for (int i = 0; i < strCases.GetLength(0); i++)
             {
@@ -228,6 +230,9 @@ namespace CommService.Tests
             Thread.Sleep(1100);
             Type("1002");
             Click("btnAdd");
+            //修改后仍为扫描时的时间
+            ClickCell(0, 0);
+            Click("btnUpdate");
             Click("btnMakeFile");
             string[] strLines = File.ReadAllLines(DataFiles().Single());
             Assert.True(DateTime.Parse(strLines[1].Split(',')[3]) < DateTime.Parse(strLines[2].Split(',')[3]));
@@ -245,6 +250,8 @@ namespace CommService.Tests
             Assert.Equal("1001,1002", Ctl<TextBox>("txtDetail").Text);
             Assert.True(Ctl<Button>("btnUpdate").Enabled);
 
+            //另一行删除时选否，修改的仍是所选记录
+            Answer(() => ClickCell(4, 1), "No");
             Ctl<TextBox>("txtDetail").Text = "1001,1002,1003";
             Assert.Equal(new[] { "修改成功！" }, Click("btnUpdate"));
             Assert.Equal(new[] { "SN001", "尿素 40kg", "西城经销商", "3" }, Row(0));
@@ -254,20 +261,24 @@ namespace CommService.Tests
             ClickCell(0, 0);
             Ctl<TextBox>("txtDetail").Text = "2001";
             Assert.Equal(new[] { "详细信息中有重复数据，请检查：[2001]" }, Click("btnUpdate"));
+            Ctl<TextBox>("txtNo").Text = "SN002";
+            Assert.Equal(new[] { "发货单号不能重复" }, Click("btnUpdate"));
         }
 
         [Fact]
         public void Delete_AsksAndRemovesTheRecordOnYesOnly()
         {
-            Add(0, 0, "SN001", "1001");
-            Add(0, 1, "SN002", "2001");
+            Add(0, 0, "SN002", "1001");
+            Add(0, 1, "SN001", "2001");
+            //按发货单号排序后删除第二行
+            ClickCell(0, -1);
             Assert.Equal(new[] { "确定要删除发货单号为：[SN002]的数据吗？" }, Answer(() => ClickCell(4, 1), "No"));
             Assert.Equal(2, Ctl<DataGridView>("dgResult").Rows.Count);
 
             Assert.Equal(new[] { "确定要删除发货单号为：[SN002]的数据吗？", "删除成功！" }, Answer(() => ClickCell(4, 1), "Yes"));
             Assert.Equal(1, Ctl<DataGridView>("dgResult").Rows.Count);
             Assert.Equal("SN001", Row(0)[0]);
-            Add(0, 1, "SN002", "2001");
+            Add(0, 1, "SN002", "1001");
             Assert.Equal(2, Ctl<DataGridView>("dgResult").Rows.Count);
         }
 
@@ -279,7 +290,6 @@ namespace CommService.Tests
             Assert.Equal(1, Ctl<ComboBox>("cboProductName").SelectedIndex);
             Click("btnReset");
             AssertEmptyFields();
-            Assert.False(Ctl<Button>("btnUpdate").Enabled);
         }
 
         [Fact]

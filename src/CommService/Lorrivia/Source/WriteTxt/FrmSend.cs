@@ -92,6 +92,7 @@ namespace CommService
             txtDetail.Text = "";
             iCurrectIndex = 0;
             objScanInfo.Clear();
+            btnUpdate.Enabled = false;
         }
 
         /// <summary>
@@ -164,23 +165,29 @@ namespace CommService
                 return strMsg;
             }
 
-            if (iOperateFlag == 1)
+            //如果扫描单号重复（修改时不与当前记录比较）
+            if (objListFormSend != null && objListFormSend.Count > 0)
             {
-                //如果扫描单号重复               
-                if (objListFormSend != null && objListFormSend.Count > 0)
+                for (int i = 0; i < objListFormSend.Count; i++)
                 {
-                    for (int i = 0; i < objListFormSend.Count; i++)
+                    if (txtNo.Text.Trim() == objListFormSend[i].SendNo && !(iOperateFlag == 2 && iCurrectIndex == i))
                     {
-                        if (txtNo.Text.Trim() == objListFormSend[i].SendNo)
-                        {
-                            strMsg = "发货单号不能重复";
-                            return strMsg;
-                        }
+                        strMsg = "发货单号不能重复";
+                        return strMsg;
                     }
                 }
             }
             List<string> objTemp = new List<string>();
             objTemp = GetScanInfo(txtDetail.Text);
+            //本单内扫描码重复
+            for (int t = 0; t < objTemp.Count; t++)
+            {
+                if (objTemp.IndexOf(objTemp[t]) != t)
+                {
+                    strMsg = "详细信息中有重复数据，请检查：[" + objTemp[t] + "]";
+                    return strMsg;
+                }
+            }
             if (objListFormSend.Count > 0)
             {
                 for (int j = 0; j < objListFormSend.Count; j++)
@@ -518,7 +525,7 @@ namespace CommService
                     {
                         if (!string.IsNullOrEmpty(strContext[i]))
                         {
-                            string[] strContext0 = strContext[i].Split(',');
+                            string[] strContext0 = strContext[i].Split(',', '，');
                             if (strContext0.Length > 0)
                             {
                                 for (int j = 0; j < strContext0.Length; j++)
@@ -553,15 +560,16 @@ namespace CommService
                 return;
             }
             int selectRow = e.RowIndex;
-            iCurrectIndex = e.RowIndex;
+            //点击列头会使表格排序，行号需换算为列表中的序号
+            int iListIndex = dtResult.Rows.IndexOf(((DataRowView)dvo.Rows[selectRow].DataBoundItem).Row);
             if (dvo.Columns[e.ColumnIndex].DataPropertyName == "Delete")
             {
                 //删除：待表格自身的点击处理结束后再执行，否则表格会读取已删除的行
                 BeginInvoke(new MethodInvoker(delegate
                 {
-                    if (MessageBox.Show("确定要删除发货单号为：[" + dgResult.Rows[iCurrectIndex].Cells[0].Value.ToString() + "]的数据吗？", "删除信息", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    if (MessageBox.Show("确定要删除发货单号为：[" + dgResult.Rows[selectRow].Cells[0].Value.ToString() + "]的数据吗？", "删除信息", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-                        objListFormSend.RemoveAt(selectRow);
+                        objListFormSend.RemoveAt(iListIndex);
                         ListToDataGrid();
                         MessageBox.Show("删除成功！");
                         ClearForm();
@@ -570,6 +578,9 @@ namespace CommService
             }
             else
             {
+                iCurrectIndex = iListIndex;
+                //载入该记录已存的扫描时间
+                objScanInfo = new List<KeyValuePair<string, DateTime>>(objListFormSend[iListIndex].ScanInfo);
                 txtNo.Text = dgResult.Rows[selectRow].Cells[0].Value.ToString();
                 cboProductName.SelectedIndex = clsComboSource.GetComboxIndexByValue(dgResult.Rows[selectRow].Cells[6].Value.ToString(), cboProductName);
                 cboDealerName.SelectedIndex = clsComboSource.GetComboxIndexByValue(dgResult.Rows[selectRow].Cells[7].Value.ToString(), cboDealerName);
