@@ -53,10 +53,9 @@ namespace CommService
                 {
                     for (int i = 0; i < objCbo.Items.Count; i++)
                     {
-                        clsComboSource obj = new clsComboSource();
-                        obj = (clsComboSource)objCbo.Items[i];
+                        clsComboSource obj = (clsComboSource)objCbo.Items[i];
 
-                        if (strName == obj.ValueMember.ToString())
+                        if (strName == obj.ValueMember)
                         {
                             intValue = i;
                             break;
@@ -119,22 +118,22 @@ namespace CommService
 
                 if (n.Name == "OrganizationId")
                 {
-                    strOrganizationId = elmNode.GetAttribute("Id").ToString();
+                    strOrganizationId = elmNode.GetAttribute("Id");
                 }
                 else if (n.Name == "Product")
                 {
-                    string strCategoryCode = elmNode.GetAttribute("CATAGORY_CODE").ToString();
+                    string strCategoryCode = elmNode.GetAttribute("CATAGORY_CODE");
                     if (CATAGORY_CODE == strCategoryCode)
                     {
-                        objProduct.ValueMember = elmNode.GetAttribute("MATERIALS_CATAGORYID").ToString();
-                        objProduct.DisplayMember = elmNode.GetAttribute("MATERIALS_NAME").ToString();
+                        objProduct.ValueMember = elmNode.GetAttribute("MATERIALS_CATAGORYID");
+                        objProduct.DisplayMember = elmNode.GetAttribute("MATERIALS_NAME");
                         arrProduct.Add(objProduct);
                     }
                 }
                 else
                 {
-                    objDealer.ValueMember = elmNode.GetAttribute("DealerId").ToString();
-                    objDealer.DisplayMember = elmNode.GetAttribute("DealerName").ToString();
+                    objDealer.ValueMember = elmNode.GetAttribute("DealerId");
+                    objDealer.DisplayMember = elmNode.GetAttribute("DealerName");
                     arrDealer.Add(objDealer);
                 }
             }

@@ -177,8 +177,7 @@ namespace CommService
                     }
                 }
             }
-            List<string> objTemp = new List<string>();
-            objTemp = GetScanInfo(txtDetail.Text);
+            List<string> objTemp = GetScanInfo(txtDetail.Text);
             //本单内扫描码重复
             for (int t = 0; t < objTemp.Count; t++)
             {
@@ -201,9 +200,9 @@ namespace CommService
                         //如果扫描码重复 判断
                         for (int t = 0; t < objTemp.Count; t++)
                         {
-                            if (objListFormSend[j].ScanInfo[i].Key == objTemp[t].ToString())
+                            if (objListFormSend[j].ScanInfo[i].Key == objTemp[t])
                             {
-                                strMsg = "详细信息中有重复数据，请检查：[" + objTemp[t].ToString() + "]";
+                                strMsg = "详细信息中有重复数据，请检查：[" + objTemp[t] + "]";
                                 return strMsg;
                             }
                         }
@@ -349,8 +348,7 @@ namespace CommService
             if (strErrMsg == "")
             {
                 string strMD5 = clsComboSource.getMD5(strFullWay);//取文体体的MD5值方法
-                string strFNMTempNew = "";
-                strFNMTempNew = strFullWay.Replace("WillReplaceFileName", strMD5);//替换字符
+                string strFNMTempNew = strFullWay.Replace("WillReplaceFileName", strMD5);//替换字符
                 File.Move(strFullWay, strFNMTempNew);//最终文件使用MD5值命名
                 iReturn = true;
             }
@@ -481,13 +479,12 @@ namespace CommService
             objFormSend.ProductName = cboProductName.Text.Trim();
             objFormSend.DealerName = cboDealerName.Text.Trim();            
             //解析扫描信息
-            List<string> ListScanInfo = new List<string>();
-            ListScanInfo = GetScanInfo(txtDetail.Text);
+            List<string> ListScanInfo = GetScanInfo(txtDetail.Text);
             objFormSend.SendCount = ListScanInfo.Count;
             objFormSend.Delete = "删除";
             objFormSend.HideDeatil = txtDetail.Text.Trim();
-            objFormSend.HideProductId = ((clsComboSource)cboProductName.SelectedItem).ValueMember.ToString();
-            objFormSend.HideDealId = ((clsComboSource)cboDealerName.SelectedItem).ValueMember.ToString();
+            objFormSend.HideProductId = ((clsComboSource)cboProductName.SelectedItem).ValueMember;
+            objFormSend.HideDealId = ((clsComboSource)cboDealerName.SelectedItem).ValueMember;
             if (ListScanInfo.Count > 0)
             {
                 for (int i = 0; i < ListScanInfo.Count; i++)
@@ -605,7 +602,7 @@ namespace CommService
         private void txtDetail_KeyPress(object sender, KeyPressEventArgs e)
         {
             string strKeyPressEventArgsKeyChar = "0,1,2,3,4,5,6,7,8,9，";
-            if (!strKeyPressEventArgsKeyChar.Contains(e.KeyChar.ToString()) && e.KeyChar != '\r' && e.KeyChar != (char)8)
+            if (!strKeyPressEventArgsKeyChar.Contains(e.KeyChar.ToString()) && e.KeyChar != '\r' && e.KeyChar != (char)Keys.Back)
             {
                 e.Handled = true;
             }
