@@ -18,7 +18,7 @@ namespace CommService
         /// </summary>
         private const string strTask = "$1010";
         private const string strData = "!1010";
-        private const string strConst = "196720";
+        private const string strFileNameBefore = "196720";
         /// <summary>
         /// 页面集合
         /// </summary>
@@ -177,13 +177,13 @@ namespace CommService
                     }
                 }
             }
-            List<string> objTemp = GetScanInfo(txtDetail.Text);
+            List<string> objListScanInfo = GetScanInfo(txtDetail.Text);
             //本单内扫描码重复
-            for (int t = 0; t < objTemp.Count; t++)
+            for (int t = 0; t < objListScanInfo.Count; t++)
             {
-                if (objTemp.IndexOf(objTemp[t]) != t)
+                if (objListScanInfo.IndexOf(objListScanInfo[t]) != t)
                 {
-                    strMsg = "详细信息中有重复数据，请检查：[" + objTemp[t] + "]";
+                    strMsg = "详细信息中有重复数据，请检查：[" + objListScanInfo[t] + "]";
                     return strMsg;
                 }
             }
@@ -198,11 +198,11 @@ namespace CommService
                     for (int i = 0; i < objListFormSend[j].ScanInfo.Count; i++)
                     {
                         //如果扫描码重复 判断
-                        for (int t = 0; t < objTemp.Count; t++)
+                        for (int t = 0; t < objListScanInfo.Count; t++)
                         {
-                            if (objListFormSend[j].ScanInfo[i].Key == objTemp[t])
+                            if (objListFormSend[j].ScanInfo[i].Key == objListScanInfo[t])
                             {
-                                strMsg = "详细信息中有重复数据，请检查：[" + objTemp[t] + "]";
+                                strMsg = "详细信息中有重复数据，请检查：[" + objListScanInfo[t] + "]";
                                 return strMsg;
                             }
                         }
@@ -339,24 +339,24 @@ namespace CommService
         /// <returns></returns>
         private bool MakeFile(string strMsg, out string strErrMsg)
         {
-            bool iReturn = false;
+            bool bReturn = false;
             strErrMsg = "";
             string strFullWay = "";
-            clsWriteTxt clsWriteTxtLog = new clsWriteTxt();
-            strErrMsg = clsWriteTxtLog.WriteToTxt(strConst, strMsg, out strFullWay);//生成文件
-            clsWriteTxtLog = null;
+            clsWriteTxt objWriteTxt = new clsWriteTxt();
+            strErrMsg = objWriteTxt.WriteToTxt(strFileNameBefore, strMsg, out strFullWay);//生成文件
+            objWriteTxt = null;
             if (strErrMsg == "")
             {
                 string strMD5 = clsComboSource.getMD5(strFullWay);//取文体体的MD5值方法
                 string strFNMTempNew = strFullWay.Replace("WillReplaceFileName", strMD5);//替换字符
                 File.Move(strFullWay, strFNMTempNew);//最终文件使用MD5值命名
-                iReturn = true;
+                bReturn = true;
             }
             else
             {
-                iReturn = false;
+                bReturn = false;
             }
-            return iReturn;
+            return bReturn;
         }
         /// <summary>
         /// 初始化表
@@ -489,17 +489,17 @@ namespace CommService
             {
                 for (int i = 0; i < ListScanInfo.Count; i++)
                 {
-                    KeyValuePair<string, DateTime> StrTemp;
+                    KeyValuePair<string, DateTime> objScan;
                     //如果是实时扫描内容
                     if (i <= objScanInfo.Count - 1)
                     {
-                        StrTemp = new KeyValuePair<string, DateTime>(ListScanInfo[i], objScanInfo[i].Value);
+                        objScan = new KeyValuePair<string, DateTime>(ListScanInfo[i], objScanInfo[i].Value);
                     }
                     else
                     {
-                        StrTemp = new KeyValuePair<string, DateTime>(ListScanInfo[i], DateTime.Now);
+                        objScan = new KeyValuePair<string, DateTime>(ListScanInfo[i], DateTime.Now);
                     }
-                    objFormSend.ScanInfo.Add(StrTemp);
+                    objFormSend.ScanInfo.Add(objScan);
                 }
             }
 
@@ -515,27 +515,27 @@ namespace CommService
             List<string> objListScanInfo = new List<string>();
             if (!string.IsNullOrEmpty(strDeatil))
             {
-                string[] strContext = strDeatil.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
-                if (strContext.Length > 0)
+                string[] strLines = strDeatil.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+                if (strLines.Length > 0)
                 {
-                    for (int i = 0; i < strContext.Length; i++)
+                    for (int i = 0; i < strLines.Length; i++)
                     {
-                        if (!string.IsNullOrEmpty(strContext[i]))
+                        if (!string.IsNullOrEmpty(strLines[i]))
                         {
-                            string[] strContext0 = strContext[i].Split(',', '，');
-                            if (strContext0.Length > 0)
+                            string[] strCodes = strLines[i].Split(',', '，');
+                            if (strCodes.Length > 0)
                             {
-                                for (int j = 0; j < strContext0.Length; j++)
+                                for (int j = 0; j < strCodes.Length; j++)
                                 {
-                                    if (!string.IsNullOrEmpty(strContext0[j]))
+                                    if (!string.IsNullOrEmpty(strCodes[j]))
                                     {
-                                        objListScanInfo.Add(strContext0[j]);
+                                        objListScanInfo.Add(strCodes[j]);
                                     }
                                 }
                             }
                             else
                             {
-                                objListScanInfo.Add(strContext[i]);
+                                objListScanInfo.Add(strLines[i]);
                             }
                         }
                     }
@@ -625,8 +625,8 @@ namespace CommService
                             }
                         }
                         //记录最新添加的记录
-                        KeyValuePair<string, DateTime> StrTemp = new KeyValuePair<string, DateTime>(objListScanInfo[objListScanInfo.Count - 1], DateTime.Now);
-                        objScanInfo.Add(StrTemp);
+                        KeyValuePair<string, DateTime> objScan = new KeyValuePair<string, DateTime>(objListScanInfo[objListScanInfo.Count - 1], DateTime.Now);
+                        objScanInfo.Add(objScan);
                     }
                 }
             }

@@ -21,15 +21,15 @@ namespace CommService
 
                 if (!File.Exists(strFileFullPath))
                 {
-                    FileStream objCreateManFile = File.Create(strFileFullPath);
-                    objCreateManFile.Close();
-                    objCreateManFile.Dispose();
+                    FileStream objCreateFile = File.Create(strFileFullPath);
+                    objCreateFile.Close();
+                    objCreateFile.Dispose();
                 }
 
-                StreamWriter objWriteParameterInfoByName = new StreamWriter(strFileFullPath, true, Encoding.UTF8);
-                objWriteParameterInfoByName.Write(strMsg);
-                objWriteParameterInfoByName.Close();
-                objWriteParameterInfoByName.Dispose();
+                StreamWriter objStreamWriter = new StreamWriter(strFileFullPath, true, Encoding.UTF8);
+                objStreamWriter.Write(strMsg);
+                objStreamWriter.Close();
+                objStreamWriter.Dispose();
             }
             catch (Exception ex)
             {
