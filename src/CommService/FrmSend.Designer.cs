@@ -6,7 +6,7 @@ namespace CommService
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.GroupBox gpCrop;
+        private System.Windows.Forms.GroupBox gpSendInfo;
 
         private System.Windows.Forms.TextBox txtNo;
         private System.Windows.Forms.Label label4;
@@ -45,7 +45,7 @@ namespace CommService
         /// </summary>
         private void InitializeComponent()
         {
-            this.gpCrop = new System.Windows.Forms.GroupBox();
+            this.gpSendInfo = new System.Windows.Forms.GroupBox();
             this.label16 = new System.Windows.Forms.Label();
             this.txtDetail = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
@@ -61,29 +61,29 @@ namespace CommService
             this.btnMakeFile = new System.Windows.Forms.Button();
             this.btnUpdate = new System.Windows.Forms.Button();
             this.btnReset = new System.Windows.Forms.Button();
-            this.gpCrop.SuspendLayout();
+            this.gpSendInfo.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgResult)).BeginInit();
             this.SuspendLayout();
             // 
-            // gpCrop
+            // gpSendInfo
             // 
-            this.gpCrop.Controls.Add(this.label16);
-            this.gpCrop.Controls.Add(this.txtDetail);
-            this.gpCrop.Controls.Add(this.label3);
-            this.gpCrop.Controls.Add(this.label2);
-            this.gpCrop.Controls.Add(this.cboDealerName);
-            this.gpCrop.Controls.Add(this.txtNo);
-            this.gpCrop.Controls.Add(this.label4);
-            this.gpCrop.Controls.Add(this.label1);
-            this.gpCrop.Controls.Add(this.cboProductName);
-            this.gpCrop.Location = new System.Drawing.Point(28, 16);
-            this.gpCrop.Margin = new System.Windows.Forms.Padding(4);
-            this.gpCrop.Name = "gpCrop";
-            this.gpCrop.Padding = new System.Windows.Forms.Padding(4);
-            this.gpCrop.Size = new System.Drawing.Size(828, 297);
-            this.gpCrop.TabIndex = 1;
-            this.gpCrop.TabStop = false;
-            this.gpCrop.Text = "发货信息";
+            this.gpSendInfo.Controls.Add(this.label16);
+            this.gpSendInfo.Controls.Add(this.txtDetail);
+            this.gpSendInfo.Controls.Add(this.label3);
+            this.gpSendInfo.Controls.Add(this.label2);
+            this.gpSendInfo.Controls.Add(this.cboDealerName);
+            this.gpSendInfo.Controls.Add(this.txtNo);
+            this.gpSendInfo.Controls.Add(this.label4);
+            this.gpSendInfo.Controls.Add(this.label1);
+            this.gpSendInfo.Controls.Add(this.cboProductName);
+            this.gpSendInfo.Location = new System.Drawing.Point(28, 16);
+            this.gpSendInfo.Margin = new System.Windows.Forms.Padding(4);
+            this.gpSendInfo.Name = "gpSendInfo";
+            this.gpSendInfo.Padding = new System.Windows.Forms.Padding(4);
+            this.gpSendInfo.Size = new System.Drawing.Size(828, 297);
+            this.gpSendInfo.TabIndex = 1;
+            this.gpSendInfo.TabStop = false;
+            this.gpSendInfo.Text = "发货信息";
             // 
             // label16
             // 
@@ -254,7 +254,7 @@ namespace CommService
             this.Controls.Add(this.btnMakeFile);
             this.Controls.Add(this.dgResult);
             this.Controls.Add(this.btnAdd);
-            this.Controls.Add(this.gpCrop);
+            this.Controls.Add(this.gpSendInfo);
             this.Font = new System.Drawing.Font("宋体", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
             this.Margin = new System.Windows.Forms.Padding(4);
             this.MaximizeBox = false;
@@ -262,8 +262,8 @@ namespace CommService
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "发货信息录入";
             this.Load += new System.EventHandler(this.FrmSend_Load);
-            this.gpCrop.ResumeLayout(false);
-            this.gpCrop.PerformLayout();
+            this.gpSendInfo.ResumeLayout(false);
+            this.gpSendInfo.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgResult)).EndInit();
             this.ResumeLayout(false);
 
